@@ -1,0 +1,10 @@
+namespace Game.Walker
+{
+	/// <summary>
+	/// Items are found by their string id.
+	/// </summary>
+	public interface IItem
+	{
+		string id { get; set; }
+	}
+}

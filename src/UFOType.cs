@@ -1,0 +1,9 @@
+using UnityEngine;
+using UnityEngine.UI;
+
+public enum UFOType
+{
+    GoldenBox,
+    CoinRatio,
+    Diamond
+}
