@@ -26,7 +26,7 @@ public class GuidePanel : MonoBehaviour
         guideGameObject = Instantiate(guidePrefab, Vector3.zero, Quaternion.identity, transform);
         guideGameObject.transform.localPosition = Vector3.zero;
         guideGameObject.SetActive(true);
-        if (info.StaticData.PassEventType != GuidePassEventType.None)
+        if (info.StaticData.PassEventType != GuideObjectEventType.None)
         {
             PassEvent passEvent = guideGameObject.transform.GetComponentInChildren<PassEvent>();
             passEvent.Bind(info.StaticData.PassEventType, GuideManager.Instance.GuideObjectDic[info.StaticData.GuideObject]);

@@ -60,7 +60,7 @@ public class MainPanel : MonoBehaviour
         {
             // Clamped at zero so the countdown never shows a negative time once SpeedUpTime has
             // passed.
-            float leftTime = Mathf.Max(0, UserData.SpeedUpTime - MathUtils.GetCurrentTimeSecond());
+            float leftTime = Mathf.Max(0, (float)(UserData.SpeedUpTime - MathUtils.GetCurrentTimeSecond()));
             System.TimeSpan time = System.TimeSpan.FromSeconds(leftTime);
             // Formats as hours, minutes, seconds; for example 3725 seconds shows "01:02:05". Hours
             // above 23 wrap, since TimeSpan.Hours leaves out whole days.

@@ -24,7 +24,7 @@ public class QuestsManager
     private bool hasFinished = false;
 
     /// <summary>
-    /// Only ids with no saved entry are created, so saved progress survives. Novice quests start as
+    /// Only ids with no saved entry are created, so saved progress survives. Default quests start as
     /// Doing. The others wait as Unaccept until a daily reset or another quest's reward opens them.
     /// </summary>
     public void Init()
@@ -39,7 +39,7 @@ public class QuestsManager
                 tempInfo.Id = tempStaticData.Id;
                 tempInfo.Progress = 0;
                 tempInfo.StaticData = tempStaticData;
-                if (tempStaticData.AcceptType == AcceptType.Novice)
+                if (tempStaticData.AcceptType == AcceptType.Default)
                 {
                     tempInfo.QuestsState = QuestsState.Doing;
                 }

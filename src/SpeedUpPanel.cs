@@ -21,7 +21,7 @@ public class SpeedUpPanel : MonoBehaviour
     void Update()
     {
         // Clamped at zero so an expired boost reads 00:00:00 instead of a negative time.
-        float remainTime = Mathf.Max(0, UserData.SpeedUpTime - MathUtils.GetCurrentTimeSecond());
+        float remainTime = Mathf.Max(0, (float)(UserData.SpeedUpTime - MathUtils.GetCurrentTimeSecond()));
         TimeSpan remainSpan = TimeSpan.FromSeconds(remainTime);
         TextTimer.text = string.Format("{0:D2}:{1:D2}:{2:D2}", remainSpan.Hours, remainSpan.Minutes, remainSpan.Seconds);
         // The bar is full at eight boosts' worth of time. For example, with 600 s per boost, 2400
