@@ -275,7 +275,7 @@ public class Program
         Image image = gameObject.GetComponent<Image>();
         if (button != null)
         {
-            string label = prefix + gameObject.name;
+            string label = prefix + gameObject.name.Replace("(Clone)", "");
             buttons.Add(new KeyValuePair<string, GameObject>(label, gameObject));
             CanvasGroup group = gameObject.GetComponent<CanvasGroup>();
             string sprite = image != null && image.overrideSprite != null ? " " + image.overrideSprite.name : "";
