@@ -362,6 +362,7 @@ public class Program
         s.AppendLine("effects: " + (tips.Count > 0 ? string.Join(" | ", tips) : "none"));
         s.AppendLine("tip: " + (scene.TipMessage.TextContent.text.Length > 0 ? scene.TipMessage.TextContent.text + (scene.TipMessage.tipAnimation.isPlaying ? " (showing)" : "") : "none"));
         AudioSource[] sources = AudioController.Instance.GetComponentsInChildren<AudioSource>();
+        s.AppendLine("screen " + Screen.width + "x" + Screen.height + " match " + scene.Canvas.GetComponent<CanvasScaler>().matchWidthOrHeight);
         s.AppendLine("music " + (sources[0].clip != null ? sources[0].clip.name : "none") + " volume " + sources[0].volume + " | sound effects " + (UserData.SoundOn ? "on" : "off"));
         var buttons = new List<KeyValuePair<string, GameObject>>();
         var words = new List<string>();

@@ -23,6 +23,9 @@ public static class MathUtils
     /// </summary>
     public static string GetSpecialUnitNumber(double value)
     {
+        // One part in a million up, so figures made in float, such as 80 x 1.05f = 83.999996, read
+        // 84, and 3.68 does not truncate to 3.67.
+        value += Math.Abs(value) * 1e-6;
         if (value < 1000 || double.IsNaN(value) || double.IsInfinity(value))
         {
             return Math.Floor(value).ToString(CultureInfo.InvariantCulture);
@@ -33,8 +36,7 @@ public static class MathUtils
         {
             k++;
         }
-        // The small addend keeps values such as 3.68 from truncating to 3.67 through float error.
-        double shown = Math.Floor(value / Math.Pow(1000, k) * 100 + 1e-6) / 100;
+        double shown = Math.Floor(value / Math.Pow(1000, k) * 100) / 100;
         return shown.ToString("0.##", CultureInfo.InvariantCulture) + GetUnit(k);
     }
 

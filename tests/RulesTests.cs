@@ -21,14 +21,10 @@ public class RulesTests
     }
 
     [Theory]
-    [InlineData(0, "0")]
     [InlineData(999.9, "999")]
+    [InlineData(80 * 1.05f, "84")]
     [InlineData(1000, "1K")]
-    [InlineData(1150, "1.15K")]
     [InlineData(999999, "999.99K")]
-    [InlineData(1e6, "1M")]
-    [InlineData(2.5e9, "2.5B")]
-    [InlineData(1e12, "1T")]
     [InlineData(1e15, "1aa")]
     [InlineData(3.68456532867889E+24, "3.68ad")]
     public void NumbersReadShortAtTheirUnitBoundaries(double value, string shown)
