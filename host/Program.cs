@@ -289,6 +289,10 @@ public class Program
         {
             words?.Add("<" + gameObject.name + " black>");
         }
+        else if (image != null && image.overrideSprite != null && node.parent.GetComponent<FreeUpPanel>() != null)
+        {
+            words?.Add("<" + gameObject.name + " " + image.overrideSprite.name.Replace(Texts.SushiSpriteRootPath, "") + ">");
+        }
         else if (text == null && image == null && gameObject.GetComponent<MonoBehaviour>() == null && (gameObject.name.StartsWith("Img") || gameObject.name == "owned" || gameObject.name == "locked"))
         {
             words?.Add("<" + gameObject.name + ">");

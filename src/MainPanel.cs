@@ -20,6 +20,7 @@ public class MainPanel : MonoBehaviour
     void Awake()
     {
         EventDispatcher.AddEventListener(Texts.EventUpdateCoin, UpdateBtnCreate);
+        EventDispatcher.AddEventListener(Texts.EventUpdateDiscount, UpdateBtnCreate);
         EventDispatcher.AddEventListener<bool>(Texts.EventUpdateQuestsHasFinished, UpdateQuestsHasFinished);
         //添加引导事件
         if (!UserData.IsGuideOver)
@@ -69,8 +70,8 @@ public class MainPanel : MonoBehaviour
     }
 
     /// <summary>
-    /// Runs on every coin change; the sprite is reloaded only when the last created level changes,
-    /// but the price and the dimming are always refreshed.
+    /// Runs on every coin or discount change; the sprite is reloaded only when the last created
+    /// level changes, but the price and the dimming are always refreshed.
     /// </summary>
     private void UpdateBtnCreate()
     {
@@ -154,6 +155,7 @@ public class MainPanel : MonoBehaviour
     private void OnDestroy()
     {
         EventDispatcher.RemoveEventListener(Texts.EventUpdateCoin, UpdateBtnCreate);
+        EventDispatcher.RemoveEventListener(Texts.EventUpdateDiscount, UpdateBtnCreate);
         EventDispatcher.RemoveEventListener<bool>(Texts.EventUpdateQuestsHasFinished, UpdateQuestsHasFinished);
     }
 }

@@ -51,12 +51,13 @@ public class OtherShopItem : MonoBehaviour
         {
             case ShopOthersType.BarCounter:
                 TextTitle.text = string.Format(Texts.String_BarCounterItemTitle, othersStaticData.Level);
-                // Number is a fraction; it is shown as a percentage, so 0.2 appears as 20.
-                TextDesc.text = string.Format(Texts.String_BarCounterItemDesc, othersStaticData.Number * 100);
+                // Number is a fraction; it is shown as a percentage, so 0.2 appears as 20, rounded so
+                // that float error (0.15f x 100 = 15.000001) does not show.
+                TextDesc.text = string.Format(Texts.String_BarCounterItemDesc, Math.Round(othersStaticData.Number * 100, 2));
                 break;
             case ShopOthersType.Discount:
                 TextTitle.text = string.Format(Texts.String_DiscountItemTitle, othersStaticData.Level);
-                TextDesc.text = string.Format(Texts.String_DiscountItemDesc, othersStaticData.Number * 100);
+                TextDesc.text = string.Format(Texts.String_DiscountItemDesc, Math.Round(othersStaticData.Number * 100, 2));
                 break;
         }
         UpdatePrice();

@@ -126,7 +126,10 @@ public class PlaneShopItem : MonoBehaviour {
     void UpdateDiscount()
     {
         ImgSale.SetActive(UserData.GetDiscountRatio()>0);
-        TextOffRatio.text = UserData.GetDiscountRatio()*100 + "%";
+        // Rounded, so a float ratio such as 0.15f reads 15% and not 15.000001%.
+        TextOffRatio.text = Math.Round(UserData.GetDiscountRatio()*100, 2) + "%";
+        // A new discount level lowers the price too.
+        UpdatePrice();
     }
 
     // Update is called once per frame
