@@ -289,6 +289,10 @@ public class Program
         {
             words?.Add("<" + gameObject.name + " black>");
         }
+        else if (image != null && image.color == Color.yellow)
+        {
+            words?.Add("<" + gameObject.name + " lit>");
+        }
         else if (text == null && image == null && gameObject.GetComponent<MonoBehaviour>() == null && (gameObject.name.StartsWith("Img") || gameObject.name == "owned" || gameObject.name == "locked"))
         {
             words?.Add("<" + gameObject.name + ">");
@@ -368,6 +372,11 @@ public class Program
         Walk(scene.RightButtons.transform, "", buttons, words);
         Walk(scene.UFOGroup.transform, "", buttons, words);
         s.AppendLine("buttons: " + string.Join(" ", words));
+        foreach (Button ufo in scene.UFOGroup.GetComponentsInChildren<Button>())
+        {
+            Vector3 p = scene.Canvas.InverseTransformPoint(ufo.transform.position);
+            s.AppendLine("ufo at (" + Math.Round(p.x) + ", " + Math.Round(p.y) + ")" + (ufo.transform.localScale.x < 0 ? " returning" : ""));
+        }
         foreach (GameObject panel in scene.Panels.Where(p => p.activeSelf).Concat(scene.GroupCoin.activeSelf ? new[] { scene.GroupCoin } : new GameObject[0]))
         {
             words.Clear();

@@ -93,7 +93,7 @@ public static class Texts {
     /// </summary>
     public static string String_VIPPanelDesc4 = "GET WATCHING VIDEO\nBONUS FOR <color=#FFD640FF>{0}</color> TIME TODAY";
     public static string String_VIPPanelDesc5 = "GET {0}";
-    public static string String_VIPPanelDesc6 = "+{0}% OFFLINE EARNINGS";
+    public static string String_VIPPanelDesc6 = "+{0:0.##}% OFFLINE EARNINGS";
     public static string String_VIPPanelRemainTimes = "MORE TIMES TO <color=#FFD640FF>{0}</color>";
     public static string String_DiamondShopItemDesc = "WATCHING {0} VIDEO\nTO GET BONUS";
     public static string String_DiamondShopItemAlready = "<color=#7D23B9FF>{0}</color> GET";

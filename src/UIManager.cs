@@ -288,18 +288,18 @@ public class UIManager : MonoBehaviour
     }
 
     /// <summary>
-    /// additionalTime is not read. Each call adds a fixed UFOManyTimesEarningsDuration: it extends
-    /// a running boost, or starts a new one from now if the boost has expired.
+    /// Each call adds additionalTime (the UFO's UFOManyTimesEarningsDuration or a wheel slice's
+    /// duration): it extends a running boost, or starts a new one from now if the boost has expired.
     /// </summary>
     void OnUFOEarningUpEnter(float additionalTime)
     {
         if (UFOEarningUpEndTime >= Time.time)
         {
-            UFOEarningUpEndTime += StaticDatas.UFOManyTimesEarningsDuration;
+            UFOEarningUpEndTime += additionalTime;
         }
         else
         {
-            UFOEarningUpEndTime = Time.time + StaticDatas.UFOManyTimesEarningsDuration;
+            UFOEarningUpEndTime = Time.time + additionalTime;
         }
         IsUFOEarningUp = true;
         EventDispatcher.TriggerEvent<bool>(Texts.EventShowEarningUpEffect, true);
