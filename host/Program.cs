@@ -289,9 +289,9 @@ public class Program
         {
             words?.Add("<" + gameObject.name + " black>");
         }
-        else if (text == null && image == null && gameObject.GetComponent<MonoBehaviour>() == null && (gameObject.name.StartsWith("Img") || gameObject.name == "owned" || gameObject.name == "locked"))
+        else if (text == null && image == null && gameObject.GetComponent<MonoBehaviour>() == null && (gameObject.name.StartsWith("Img") || gameObject.name == "owned" || gameObject.name == "locked" || gameObject.name == "Blank(Clone)"))
         {
-            words?.Add("<" + gameObject.name + ">");
+            words?.Add("<" + gameObject.name.Replace("(Clone)", "") + ">");
         }
         int row = 0;
         scene.Lists.TryGetValue(node, out string list);

@@ -12,8 +12,9 @@ public class QuestsPanel : MonoBehaviour
 
     private GameObject blank;
 
-    // Use this for initialization
-    void Start()
+    // Built on every opening, so the list shows quests changed while it was closed, such as the
+    // dailies reset on a new day.
+    void OnEnable()
     {
         InitItems();
     }

@@ -211,13 +211,13 @@ public class UIManager : MonoBehaviour
 
 
         // The day check runs about every 30 s and raises the new-day event at most once per date
-        // change.
+        // change, before stamping the new day, so the listeners still see the day has changed.
         if (Time.time - lastOnlineDayCheckTime >= checkLastOnlineDayInterval)
         {
             if (UserData.LastOnlineDay != DateTime.Today)
             {
-                UserData.LastOnlineDay = DateTime.Today;
                 EventDispatcher.TriggerEvent(Texts.EventNewDayCome);
+                UserData.LastOnlineDay = DateTime.Today;
             }
             lastOnlineDayCheckTime = Time.time;
         }
