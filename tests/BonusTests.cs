@@ -1,8 +1,3 @@
-using System;
-using System.Globalization;
-using System.IO;
-using System.Linq;
-using System.Text.Json.Nodes;
 using Xunit;
 
 /// <summary>J12-J15: speed-up, VIP, UFO and spin wheel.</summary>
@@ -13,8 +8,8 @@ public class BonusTests
     {
         var run = new GameRun();
         run.PlayAfterTutorial("quit");
-        EditSave(run, "PPKey_CurrentDiamond", d => 15);
-        string[] shows = Shows(run.Play("click speedup", "click diamond", "show", "click diamond", "click video", "show"));
+        run.EditSave("PPKey_CurrentDiamond", d => "15");
+        string[] shows = GameRun.Shows(run.Play("click speedup", "click diamond", "show", "click diamond", "click video", "show"));
 
         Assert.Contains("diamonds 5 |", shows[0]);
         Assert.Matches("speed-up 00:04:0.*\n(.*\n)*effects: .*SPEED x 2(.*\n)*panel SpeedUpPanel: 00:04:0", shows[0]);
@@ -26,9 +21,9 @@ public class BonusTests
     public void FiveVideosMakeAVipWithDiamondsPlacesSpeedAndOfflineBonus()
     {
         var run = new GameRun();
-        string[] shows = Shows(run.PlayAfterTutorial("click vip", "click video", "click video", "click video", "click video", "show", "click video", "show",
+        string[] shows = GameRun.Shows(run.PlayAfterTutorial("click vip", "click video", "click video", "click video", "click video", "show", "click video", "show",
             "click close", "click create", "click create", "click create", "click create", "click create", "show", "quit"));
-        EditSave(run, "PPKey_OfflineTime", t => t - 600);
+        run.AwayFor(600);
         string back = GameRun.LastShow(run.Play("show"));
 
         Assert.Contains("+120% OFFLINE EARNINGS | MORE TIMES TO <color=#FFD640FF>1</color>", shows[0]);
@@ -46,7 +41,7 @@ public class BonusTests
         string output = new GameRun().PlayAfterTutorial("wait 52", "show", "wait 6", "show", "wait 7", "show",
             "wait 47", "click ufo", "show", "click get", "wait 4", "show", "wait 55", "show", "wait 1", "show",
             "click ufo", "click get", "show", "wait 60", "click ufo", "click get", "show");
-        string[] shows = Shows(output);
+        string[] shows = GameRun.Shows(output);
 
         Assert.Contains("ufo at (-572, 769)", shows[0]);
         Assert.Contains("ufo at (572, 769) returning", shows[1]);
@@ -66,25 +61,12 @@ public class BonusTests
     public void TheWheelSpinsAfterAVideoLightingPinsAndGrantsItsSlice()
     {
         string output = new GameRun().PlayAfterTutorial("wait 0.5", "click wheel", "click spin", "wait 2", "show", "wait 2", "show", "click close", "show");
-        string[] shows = Shows(output);
+        string[] shows = GameRun.Shows(output);
 
         Assert.Contains("video: VideoStartSpin (loading mask on)", output);
         Assert.Contains("sounds: Audio/SpinWheelHit Audio/SpinWheelHit", output);
         Assert.Contains("<Pin5 lit>", shows[0]);
         Assert.Contains("panel MessageBoxPanel: CONGRATULATIONS | COINS X5 60S", shows[1]);
         Assert.Contains("effects: COINS x 5.25 | earning-up particles", shows[2]);
-    }
-
-    private static string[] Shows(string output)
-    {
-        return output.Split("> show\n").Skip(1).Select(s => s.Split("\n> ")[0]).ToArray();
-    }
-
-    private static void EditSave(GameRun run, string key, Func<double, double> change)
-    {
-        JsonNode save = JsonNode.Parse(File.ReadAllText(run.PrefsFile));
-        double value = double.Parse((string)save["Strings"][key], CultureInfo.InvariantCulture);
-        save["Strings"][key] = change(value).ToString(CultureInfo.InvariantCulture);
-        File.WriteAllText(run.PrefsFile, save.ToJsonString());
     }
 }

@@ -1,7 +1,9 @@
 using System;
 using System.Diagnostics;
+using System.Globalization;
 using System.IO;
 using System.Linq;
+using System.Text.Json.Nodes;
 
 /// <summary>
 /// Plays the game as a player would: starts the host example in its own process with its own
@@ -47,12 +49,29 @@ public class GameRun
         return Play(Tutorial.Concat(commands).ToArray());
     }
 
+    /// <summary>The text of each show in an answer, in order.</summary>
+    public static string[] Shows(string output)
+    {
+        return output.Split("> show\n").Skip(1).Select(s => s.Split("\n> ")[0]).ToArray();
+    }
+
     /// <summary>The text of the last show in an answer.</summary>
     public static string LastShow(string output)
     {
-        int at = output.LastIndexOf("> show\n", StringComparison.Ordinal);
-        string rest = output.Substring(at + 7);
-        int end = rest.IndexOf("\n> ", StringComparison.Ordinal);
-        return end < 0 ? rest : rest.Substring(0, end);
+        return Shows(output).Last();
+    }
+
+    /// <summary>Changes a saved string between two plays, as wall-clock time passing would.</summary>
+    public void EditSave(string key, Func<string, string> edit)
+    {
+        JsonNode save = JsonNode.Parse(File.ReadAllText(PrefsFile));
+        save["Strings"][key] = edit((string)save["Strings"][key]);
+        File.WriteAllText(PrefsFile, save.ToJsonString());
+    }
+
+    /// <summary>Moves the saved moment the player left back by the given seconds.</summary>
+    public void AwayFor(double seconds)
+    {
+        EditSave("PPKey_OfflineTime", t => (double.Parse(t, CultureInfo.InvariantCulture) - seconds).ToString(CultureInfo.InvariantCulture));
     }
 }

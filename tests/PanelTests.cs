@@ -1,8 +1,6 @@
 using System;
 using System.Globalization;
-using System.IO;
 using System.Linq;
-using System.Text.Json.Nodes;
 using Xunit;
 
 /// <summary>J16-J20: offline earnings, boosts shop, diamond shop, quests, settings.</summary>
@@ -14,33 +12,16 @@ public class PanelTests
         return new[] { open }.Concat(Enumerable.Repeat("click video", 5)).Concat(new[] { "click close" }).ToArray();
     }
 
-    private static string[] Shows(string output)
-    {
-        return output.Split("> show\n").Skip(1).Select(s => s.Split("\n> ")[0]).ToArray();
-    }
-
-    private static void EditSave(GameRun run, string key, Func<string, string> edit)
-    {
-        JsonNode save = JsonNode.Parse(File.ReadAllText(run.PrefsFile));
-        save["Strings"][key] = edit((string)save["Strings"][key]);
-        File.WriteAllText(run.PrefsFile, save.ToJsonString());
-    }
-
-    private static void AwayFor(GameRun run, double seconds)
-    {
-        EditSave(run, "PPKey_OfflineTime", t => (double.Parse(t, CultureInfo.InvariantCulture) - seconds).ToString(CultureInfo.InvariantCulture));
-    }
-
     [Fact]
     public void OfflineEarningsPayATenthOfTheRunningEarningsForTheTimeAwayOrThreeTimesForAVideo()
     {
         var run = new GameRun();
         string brief = GameRun.LastShow(run.PlayAfterTutorial("focus off", "focus on", "show", "quit"));
         // The L3 running earns 80 a lap of 5.85 s: x 1,000,000 s x 0.1 = 1.367M.
-        AwayFor(run, 1e6);
-        string[] got = Shows(run.Play("show", "click get", "show"));
+        run.AwayFor(1e6);
+        string[] got = GameRun.Shows(run.Play("show", "click get", "show"));
         string video = run.Play("click video", "show", "tap 0", "wait 1", "quit");
-        AwayFor(run, 1e6);
+        run.AwayFor(1e6);
         string idle = run.Play("show");
 
         Assert.DoesNotContain("OfflineEarningPanel", brief);
@@ -48,14 +29,14 @@ public class PanelTests
         Assert.Contains("coins 1.36M", got[1]);
         Assert.DoesNotContain("OfflineEarningPanel", got[1]);
         Assert.Contains("video: VideoMoreOfflineEarnings (loading mask on)", video);
-        Assert.Contains("coins 4.1M", Shows(video)[0]);
+        Assert.Contains("coins 4.1M", GameRun.Shows(video)[0]);
         Assert.DoesNotContain("OfflineEarningPanel", idle);
     }
 
     [Fact]
     public void TheBoostsShopSellsTimeWarpsForDiamondsAndSendsAPlayerShortOfThemToVipOrTheDiamondShop()
     {
-        string[] shows = Shows(new GameRun().PlayAfterTutorial(new[] { "click boosts", "show" }.Concat(Vip("click boost1.buy"))
+        string[] shows = GameRun.Shows(new GameRun().PlayAfterTutorial(new[] { "click boosts", "show" }.Concat(Vip("click boost1.buy"))
             .Concat(new[] { "show", "click boost3.buy", "show", "click boost3.buy", "show" }).ToArray()));
 
         // Total earnings: the L3's 80 x bar counter 1.05 = 84 a second, then x1.5 for VIP.
@@ -73,7 +54,7 @@ public class PanelTests
         string[] six = Enumerable.Repeat("click diamond6.video", 6).Concat(new[] { "click diamond6.get" }).ToArray();
         string output = new GameRun().PlayAfterTutorial(Vip("click diamond+").Concat(new[] { "click diamond+", "show", "click diamond2.video", "click diamond2.video", "show", "click diamond2.get" })
             .Concat(six).Concat(six).Concat(new[] { "click diamond1.video", "show", "click cycle", "show" }).ToArray());
-        string[] shows = Shows(output);
+        string[] shows = GameRun.Shows(output);
 
         Assert.Contains("video: VideoBuyVIP", output);
         Assert.Contains("5/20 | [cycle disabled]", shows[0]);
@@ -99,10 +80,10 @@ public class PanelTests
             "drag 2 1", "wait 0.5", "drag 1 bin",
         };
         var run = new GameRun();
-        string[] shows = Shows(run.PlayAfterTutorial(Vip("click vip").Concat(new[] { "click boosts", "click boost1.buy", "click close" })
+        string[] shows = GameRun.Shows(run.PlayAfterTutorial(Vip("click vip").Concat(new[] { "click boosts", "click boost1.buy", "click close" })
             .Concat(l4.Take(22)).Concat(new[] { "click close" }).Concat(l4.Skip(22)).Concat(Enumerable.Repeat(l4, 4).SelectMany(c => c))
             .Concat(new[] { "show", "click quests", "show", "click quest3.get", "show", "click close", "click quest1.get", "click close", "quit" }).ToArray()));
-        EditSave(run, "PPKey_LastOnlineDay", d => DateTime.Today.AddDays(-1).ToString(CultureInfo.InvariantCulture));
+        run.EditSave("PPKey_LastOnlineDay", d => DateTime.Today.AddDays(-1).ToString(CultureInfo.InvariantCulture));
         string nextDay = GameRun.LastShow(run.Play("click quests", "show"));
 
         Assert.Contains("quests tip on", shows[0]);
@@ -124,7 +105,7 @@ public class PanelTests
         string output = run.PlayAfterTutorial("click settings", "click sound", "click music", "show", "click close", "click create", "quit");
         string restarted = GameRun.LastShow(run.Play("click settings", "show"));
 
-        Assert.Contains("music Audio/BGM volume 0 | sound effects off", Shows(output)[0]);
+        Assert.Contains("music Audio/BGM volume 0 | sound effects off", GameRun.Shows(output)[0]);
         Assert.DoesNotContain("sounds:", output.Substring(output.IndexOf("> click sound", StringComparison.Ordinal)));
         Assert.Contains("music Audio/BGM volume 0 | sound effects off", restarted);
         Assert.Contains("panel SettingPanel: [sound Setting/off] | [music Setting/off] | [close]", restarted);

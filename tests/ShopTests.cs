@@ -14,15 +14,10 @@ public class ShopTests
     private static readonly string[] Rich =
         { "click vip", "click video", "click video", "click video", "click video", "click video", "click close", "click boosts", "click boost1.buy", "click close" };
 
-    private static string[] Shows(string output)
-    {
-        return Regex.Split(output, "> show\n").Skip(1).Select(s => s.Split("\n> ")[0]).ToArray();
-    }
-
     [Fact]
     public void TheSushiShopSellsEachLevelByTheUnlockedLevelForCoinsVideosOrDiamonds()
     {
-        string[] shows = Shows(new GameRun().PlayAfterTutorial(ToLevel5.Concat(new[] { "click shop", "click tab-sushi", "show",
+        string[] shows = GameRun.Shows(new GameRun().PlayAfterTutorial(ToLevel5.Concat(new[] { "click shop", "click tab-sushi", "show",
             "click sushi1.buy", "click sushi2.video", "click sushi3.diamond", "show", "click video", "click video", "click video", "click video", "click video",
             "click close", "click sushi3.diamond", "show" }).ToArray()));
 
@@ -42,8 +37,8 @@ public class ShopTests
     public void TheThirdBuyOfALowLevelOffersThePieceTwoLevelsUpForAVideo()
     {
         string[] buy3 = { "click shop", "click tab-sushi", "click sushi1.buy", "click sushi1.buy", "click sushi1.buy" };
-        string[] shows = Shows(new GameRun().PlayAfterTutorial(buy3.Concat(new[] { "wait 121", "show", "click get", "wait 0.5", "show" }).ToArray()));
-        string[] closed = Shows(new GameRun().PlayAfterTutorial(buy3.Concat(new[] { "click close", "show", "click sushi1.buy", "show" }).ToArray()));
+        string[] shows = GameRun.Shows(new GameRun().PlayAfterTutorial(buy3.Concat(new[] { "wait 121", "show", "click get", "wait 0.5", "show" }).ToArray()));
+        string[] closed = GameRun.Shows(new GameRun().PlayAfterTutorial(buy3.Concat(new[] { "click close", "show", "click sushi1.buy", "show" }).ToArray()));
 
         Assert.Contains("panel FreeUpPanel: <ImgCurrentIcon Sushi_01> | <ImgTargetIcon Sushi_03> | [get] | [close]", shows[0]);
         Assert.Single(Regex.Matches(shows[0], "[123]: empty"));
@@ -58,7 +53,7 @@ public class ShopTests
     [Fact]
     public void TheOtherShopSellsBarCounterAndDiscountLevelsForCaps()
     {
-        string[] shows = Shows(new GameRun().PlayAfterTutorial(Rich.Concat(new[] { "click shop", "click tab-other", "click other1.buy", "show",
+        string[] shows = GameRun.Shows(new GameRun().PlayAfterTutorial(Rich.Concat(new[] { "click shop", "click tab-other", "click other1.buy", "show",
             "click max", "click exchange", "click close", "click other1.buy", "click other1.buy", "show", "click tab-sushi", "show", "click close", "wait 3", "show" }).ToArray()));
 
         Assert.Contains("panel ExchangePanel", shows[0]);
@@ -75,7 +70,7 @@ public class ShopTests
     [Fact]
     public void TheExchangeKeepsTheAmountBetweenOneAndWhatCoinsAfford()
     {
-        string[] shows = Shows(new GameRun().PlayAfterTutorial(Rich.Concat(new[] { "click caps", "click -", "show", "click +", "click +", "show",
+        string[] shows = GameRun.Shows(new GameRun().PlayAfterTutorial(Rich.Concat(new[] { "click caps", "click -", "show", "click +", "click +", "show",
             "click max", "show", "click min", "click exchange", "show", "click max", "click exchange", "show", "click close", "show" }).ToArray()));
 
         Assert.Contains("panel ExchangePanel: 10K | 1 | 10K | [min] | [-] | [+] | [max] | [exchange] | [close]", shows[0]);
