@@ -67,6 +67,22 @@ public class PlayTests
     }
 
     [Fact]
+    public void VipSpeedMakesLapsComeFaster()
+    {
+        string plain = new GameRun().PlayAfterTutorial("wait 60");
+        string vip = new GameRun().PlayAfterTutorial("click vip", "click video", "click video", "click video", "click video", "click video", "click close", "wait 60");
+
+        int plainLaps = Laps(plain.Substring(plain.IndexOf("> wait 60")));
+        int vipLaps = Laps(vip.Substring(vip.IndexOf("> wait 60")));
+        Assert.InRange(vipLaps, plainLaps * 1.4, plainLaps * 1.6);
+    }
+
+    private static int Laps(string output)
+    {
+        return output.Split("Audio/Goal").Length - 1;
+    }
+
+    [Fact]
     public void BoxesDropEveryTwoMinutesAndOpenOnATapOrAfterTenSeconds()
     {
         string output = new GameRun().PlayAfterTutorial("click create", "click create", "wait 100", "show", "wait 15", "show", "wait 10", "show",
