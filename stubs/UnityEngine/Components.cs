@@ -166,11 +166,6 @@ namespace UnityEngine
             isPlaying = clip != null;
         }
 
-        public void Stop()
-        {
-            isPlaying = false;
-        }
-
         public void PlayOneShot(AudioClip clip, float volumeScale = 1f)
         {
             if (clip != null)

@@ -30,18 +30,6 @@ namespace UnityEngine
             return children[index];
         }
 
-        public Transform Find(string childName)
-        {
-            foreach (Transform child in children)
-            {
-                if (child.name == childName)
-                {
-                    return child;
-                }
-            }
-            return null;
-        }
-
         public void SetParent(Transform newParent)
         {
             SetParent(newParent, true);
@@ -109,11 +97,6 @@ namespace UnityEngine
             SetSiblingIndex(int.MaxValue);
         }
 
-        public void SetAsFirstSibling()
-        {
-            SetSiblingIndex(0);
-        }
-
         public Vector3 lossyScale
         {
             get { return parentValue == null ? localScale : Vector3.Scale(parentValue.lossyScale, localScale); }
@@ -168,11 +151,6 @@ namespace UnityEngine
     {
         public Vector2 sizeDelta { get; set; } = new Vector2(100, 100);
 
-        public Rect rect
-        {
-            get { return new Rect(-sizeDelta.x / 2, -sizeDelta.y / 2, sizeDelta.x, sizeDelta.y); }
-        }
-
         internal override void CopyLocalFrom(Transform source)
         {
             base.CopyLocalFrom(source);
@@ -193,16 +171,4 @@ namespace UnityEngine
         }
     }
 
-    public struct Rect
-    {
-        public float x, y, width, height;
-
-        public Rect(float x, float y, float width, float height)
-        {
-            this.x = x;
-            this.y = y;
-            this.width = width;
-            this.height = height;
-        }
-    }
 }
