@@ -20,6 +20,12 @@ public class GameRun
         "click caps", "click exchange", "click close", "click shop", "click tab-other", "click other1.buy", "click close",
     };
 
+    /// <summary>Five videos in the VIP panel (opened by the command given), then the "X500" message box closed.</summary>
+    public static string[] Vip(string open = "click vip")
+    {
+        return new[] { open }.Concat(Enumerable.Repeat("click video", 5)).Concat(new[] { "click close" }).ToArray();
+    }
+
     public readonly string PrefsFile = Path.Combine(Path.GetTempPath(), "game-test-" + Guid.NewGuid().ToString("N") + ".json");
 
     public string Play(params string[] commands)

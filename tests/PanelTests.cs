@@ -6,12 +6,6 @@ using Xunit;
 /// <summary>J16-J20: offline earnings, boosts shop, diamond shop, quests, settings.</summary>
 public class PanelTests
 {
-    /// <summary>Five videos in the VIP panel (opened by the command given), then the "X500" message box closed.</summary>
-    private static string[] Vip(string open)
-    {
-        return new[] { open }.Concat(Enumerable.Repeat("click video", 5)).Concat(new[] { "click close" }).ToArray();
-    }
-
     [Fact]
     public void OfflineEarningsPayATenthOfTheRunningEarningsForTheTimeAwayOrThreeTimesForAVideo()
     {
@@ -36,7 +30,7 @@ public class PanelTests
     [Fact]
     public void TheBoostsShopSellsTimeWarpsForDiamondsAndSendsAPlayerShortOfThemToVipOrTheDiamondShop()
     {
-        string[] shows = GameRun.Shows(new GameRun().PlayAfterTutorial(new[] { "click boosts", "show" }.Concat(Vip("click boost1.buy"))
+        string[] shows = GameRun.Shows(new GameRun().PlayAfterTutorial(new[] { "click boosts", "show" }.Concat(GameRun.Vip("click boost1.buy"))
             .Concat(new[] { "show", "click boost3.buy", "show", "click boost3.buy", "show" }).ToArray()));
 
         // Total earnings: the L3's 80 x bar counter 1.05 = 84 a second, then x1.5 for VIP.
@@ -52,7 +46,7 @@ public class PanelTests
     public void TheDiamondShopRowsShareOneVideoCountAndTwentyVideosPayTheCycleReward()
     {
         string[] six = Enumerable.Repeat("click diamond6.video", 6).Concat(new[] { "click diamond6.get" }).ToArray();
-        string output = new GameRun().PlayAfterTutorial(Vip("click diamond+").Concat(new[] { "click diamond+", "show", "click diamond2.video", "click diamond2.video", "show", "click diamond2.get" })
+        string output = new GameRun().PlayAfterTutorial(GameRun.Vip("click diamond+").Concat(new[] { "click diamond+", "show", "click diamond2.video", "click diamond2.video", "show", "click diamond2.get" })
             .Concat(six).Concat(six).Concat(new[] { "click diamond1.video", "show", "click cycle", "show" }).ToArray());
         string[] shows = GameRun.Shows(output);
 
@@ -80,7 +74,7 @@ public class PanelTests
             "drag 2 1", "wait 0.5", "drag 1 bin",
         };
         var run = new GameRun();
-        string[] shows = GameRun.Shows(run.PlayAfterTutorial(Vip("click vip").Concat(new[] { "click boosts", "click boost1.buy", "click close" })
+        string[] shows = GameRun.Shows(run.PlayAfterTutorial(GameRun.Vip("click vip").Concat(new[] { "click boosts", "click boost1.buy", "click close" })
             .Concat(l4.Take(22)).Concat(new[] { "click close" }).Concat(l4.Skip(22)).Concat(Enumerable.Repeat(l4, 4).SelectMany(c => c))
             .Concat(new[] { "show", "click quests", "show", "click quest3.get", "show", "click close", "click quest1.get", "click close", "quit" }).ToArray()));
         run.EditSave("PPKey_LastOnlineDay", d => DateTime.Today.AddDays(-1).ToString(CultureInfo.InvariantCulture));

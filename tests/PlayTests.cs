@@ -1,3 +1,4 @@
+using System.Linq;
 using Xunit;
 
 /// <summary>The grid, the track and the main screen: jobs J2 to J7 and J21 to J23.</summary>
@@ -70,7 +71,7 @@ public class PlayTests
     public void VipSpeedMakesLapsComeFaster()
     {
         string plain = new GameRun().PlayAfterTutorial("wait 60");
-        string vip = new GameRun().PlayAfterTutorial("click vip", "click video", "click video", "click video", "click video", "click video", "click close", "wait 60");
+        string vip = new GameRun().PlayAfterTutorial(GameRun.Vip().Append("wait 60").ToArray());
 
         int plainLaps = Laps(plain.Substring(plain.IndexOf("> wait 60")));
         int vipLaps = Laps(vip.Substring(vip.IndexOf("> wait 60")));

@@ -11,8 +11,7 @@ public class ShopTests
         + "click create,click create,click create,drag 1 3,wait .5,click create,drag 1 4,wait .5,drag 4 3,wait .5,drag 3 2,wait .5,drag 2 0,wait .5,click close").Split(',');
 
     /// <summary>VIP by five videos (500 diamonds), then 45 of them buy 4 hours of earnings: 1.81M coins.</summary>
-    private static readonly string[] Rich =
-        { "click vip", "click video", "click video", "click video", "click video", "click video", "click close", "click boosts", "click boost1.buy", "click close" };
+    private static readonly string[] Rich = GameRun.Vip().Concat(new[] { "click boosts", "click boost1.buy", "click close" }).ToArray();
 
     [Fact]
     public void TheSushiShopSellsEachLevelByTheUnlockedLevelForCoinsVideosOrDiamonds()
