@@ -155,7 +155,7 @@ public class MainScene
         Tips.TextSpeedTip = Label("TextSpeedTip", Tips.SpeedTip.transform);
 
         EarningUp = Node("EarningUpEffectPanel", Canvas).AddComponent<EarningUpEffectPanel>();
-        EarningUp.EffectGameObject = Node("Effect", EarningUp.transform);
+        EarningUp.EffectGameObject = Hidden(Node("Effect", EarningUp.transform));
         EarningUp.EffectGameObject.AddComponent<ParticleSystem>();
 
         DiamondMove = Node("EasyDiamondMove", Canvas).AddComponent<EasyDiamondMove>();

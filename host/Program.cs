@@ -347,7 +347,7 @@ public class Program
         Text[] coins = ui.GoalCoinPanel.GetComponentsInChildren<Text>();
         if (coins.Length > 0)
         {
-            s.AppendLine("goal coins: " + string.Join(" ", coins.Select(c => c.text)));
+            s.AppendLine("goal coins: " + string.Join(" ", coins.Select(c => c.text + " up " + Math.Round((c.transform.position.y - scene.Goal.transform.position.y) / MainScene.CanvasScale))));
         }
         var tips = new List<string>();
         if (scene.Tips.CoinTip.activeSelf)

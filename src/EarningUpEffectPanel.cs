@@ -14,7 +14,7 @@ public class EarningUpEffectPanel : MonoBehaviour
 
     void Start()
     {
-        effectParticle = EffectGameObject.GetComponentInChildren<ParticleSystem>();
+        effectParticle = EffectGameObject.GetComponentInChildren<ParticleSystem>(true);
     }
 
     private void ShowEarningUpEffect(bool show)

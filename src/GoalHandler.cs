@@ -42,7 +42,7 @@ public class GoalHandler : MonoBehaviour
         }
         coinParticle.Play();
 
-        LeanTween.moveLocalY(coin.gameObject, coin.transform.position.y + 100, 0.5f).setEaseOutQuad();
+        LeanTween.moveLocalY(coin.gameObject, coin.transform.localPosition.y + 100, 0.5f).setEaseOutQuad();
 
         // The scale and fade run one after the other, and the fade destroys the label, so each
         // coin removes itself after about 0.7 seconds.

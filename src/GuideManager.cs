@@ -95,7 +95,7 @@ public class GuideManager
     {
         CurrentSpecialAction = GuideSpecialAction.None;
         //结束引导
-        UIManager.Instance.GuidePanel.FinishedGuide();
+        UIManager.Instance.GuidePanel.FinishedGuide(info);
         //激活下一个引导
         foreach (KeyValuePair<int, GuideInfo> item in GuideInfoDic)
         {

@@ -1,9 +1,10 @@
+using System.Collections.Generic;
 using UnityEngine;
 using UnityEngine.UI;
 
 public class GuidePanel : MonoBehaviour
 {
-    private GameObject guideGameObject;
+    private Dictionary<int, GameObject> guideGameObjects = new Dictionary<int, GameObject>();
     // Use this for initialization
     void Start()
     {
@@ -23,7 +24,8 @@ public class GuidePanel : MonoBehaviour
     public void TriggerGuide(GuideInfo info)
     {
         GameObject guidePrefab = Resources.Load<GameObject>(info.StaticData.GuidePrefabPath);
-        guideGameObject = Instantiate(guidePrefab, Vector3.zero, Quaternion.identity, transform);
+        GameObject guideGameObject = Instantiate(guidePrefab, Vector3.zero, Quaternion.identity, transform);
+        guideGameObjects[info.Id] = guideGameObject;
         guideGameObject.transform.localPosition = Vector3.zero;
         guideGameObject.SetActive(true);
         if (info.StaticData.PassEventType != GuideObjectEventType.None)
@@ -34,10 +36,11 @@ public class GuidePanel : MonoBehaviour
     }
 
     /// <summary>
-    /// Destroys only the most recently triggered guide object.
+    /// Destroys the guide object of the finished step, which need not be the most recent one.
     /// </summary>
-    public void FinishedGuide()
+    public void FinishedGuide(GuideInfo info)
     {
-        Destroy(guideGameObject);
+        Destroy(guideGameObjects[info.Id]);
+        guideGameObjects.Remove(info.Id);
     }
 }

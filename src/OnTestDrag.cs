@@ -25,7 +25,7 @@ public class OnTestDrag : MonoBehaviour, IBeginDragHandler, IDragHandler, IEndDr
     public void OnDrag(PointerEventData eventData) {
         transform.position = Input.mousePosition;
         transform.localScale = new Vector3(0.8f, 0.8f, 0.8f);
-        OnTestDrag otd = eventData.pointerEnter.GetComponent<OnTestDrag>();
+        OnTestDrag otd = eventData.pointerEnter != null ? eventData.pointerEnter.GetComponent<OnTestDrag>() : null;
         if (otd != null && otd.transform != transform) {
             // The smaller scale marks that another draggable item is under the pointer.
             transform.localScale = new Vector3(0.5f, 0.5f, 0.5f);
@@ -34,7 +34,7 @@ public class OnTestDrag : MonoBehaviour, IBeginDragHandler, IDragHandler, IEndDr
     }
 
     public void OnEndDrag(PointerEventData eventData) {
-        OnTestDrag otd = eventData.pointerEnter.GetComponent<OnTestDrag>();
+        OnTestDrag otd = eventData.pointerEnter != null ? eventData.pointerEnter.GetComponent<OnTestDrag>() : null;
         if (otd!=null && otd.transform != transform) {
             // Swap: the other item takes this item's start position, and this item takes the
             // other's.

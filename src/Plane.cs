@@ -211,7 +211,16 @@ public class Plane : MonoBehaviour, IBeginDragHandler, IDragHandler, IEndDragHan
     public void OnEndDrag(PointerEventData eventData)
     {
         if(UIManager.Instance.IsMerging == true)//Currently merging
+        {
+            // A drag begun before another item's merge goes back and takes raycasts again.
+            if (isDraging)
+            {
+                isDraging = false;
+                this.MoveToPlace();
+                ImgParent.raycastTarget = true;
+            }
             return;
+        }
 
         // Ignore end events from a drag that OnBeginDrag rejected.
         if(isDraging==false)//Not Currently draging other plane
@@ -395,8 +404,8 @@ public class Plane : MonoBehaviour, IBeginDragHandler, IDragHandler, IEndDragHan
         // Sent on every completed drag, so all places hide their merge highlight.
         EventDispatcher.TriggerEvent(Texts.EventOnSushiDragEnd);
 
-        // Raycasts come back only here; an early return above would leave the item ignoring the
-        // pointer.
+        // Raycasts come back here, or in the merging branch above; an early return after
+        // isDraging is cleared would leave the item ignoring the pointer.
         ImgParent.raycastTarget = true;
     }
     #endregion

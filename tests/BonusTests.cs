@@ -48,7 +48,7 @@ public class BonusTests
         Assert.DoesNotContain("ufo", shows[2]);
         Assert.Contains("panel UFOBonusPanel: X5 EARNINGS 60S", shows[3]);
         Assert.Contains("video: VideoUFO (loading mask on)", output);
-        Assert.Contains("goal coins: 420\neffects: COINS x 5.25 | earning-up particles", shows[4]);
+        Assert.Matches(@"goal coins: 420 up \d+\neffects: COINS x 5\.25 \| earning-up particles", shows[4]);
         Assert.Contains("effects: COINS x 5.25 | earning-up particles", shows[5]);
         Assert.Contains("effects: COINS x 1.05\n", shows[6]);
         Assert.Contains("ufo at", shows[6]);

@@ -43,6 +43,15 @@ public class DevComponentsTests
         Assert.Equal(Color.green, colors.TR.materials[0].GetColor("_MainCol"));
         Assert.Equal(3, colors.TR.sortingLayerID);
         Assert.Equal(9, colors.TR.sortingOrder);
+
+        // A drag over and off empty space (nothing under the pointer) goes back and stays draggable.
+        var empty = new PointerEventData(null);
+        first.OnBeginDrag(empty);
+        first.OnDrag(empty);
+        first.OnEndDrag(empty);
+        Assert.Equal(5, first.transform.position.x);
+        Assert.Equal(1, first.transform.localScale.x);
+        Assert.True(first.GetComponent<Image>().raycastTarget);
     }
 
     private static OnTestDrag Draggable(GameObject root, Vector3 position)

@@ -58,7 +58,7 @@ public class PlayTests
             "drag 1 slots", "drag 2 slots", "drag 3 slots", "wait 60", "click place4.buy", "click create", "drag 4 slots", "show", "tap 1", "wait 0.5", "show");
         string[] shows = GameRun.Shows(output);
 
-        Assert.Contains("goal coins: 84", output);
+        Assert.Contains("goal coins: 84 up 100", output);
         Assert.Contains("earning 13/s", shows[0]);
         Assert.Contains("0: L3 flying | 1: L1 flying | 2: L1 flying | 3: L1 flying", shows[12]);
         Assert.Contains("4: L1 |", shows[12]);
