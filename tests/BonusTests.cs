@@ -1,6 +1,6 @@
 using Xunit;
 
-/// <summary>J12-J15: speed-up, VIP, UFO and spin wheel.</summary>
+/// <summary>Speed-up, VIP, UFO and spin wheel.</summary>
 public class BonusTests
 {
     [Fact]

@@ -3,7 +3,7 @@ using UnityEngine.EventSystems;
 using UnityEngine.UI;
 using Xunit;
 
-/// <summary>J24: the developer components, in a small scene of their own.</summary>
+/// <summary>The developer components, in a small scene of their own.</summary>
 public class DevComponentsTests
 {
     [Fact]

@@ -3,7 +3,7 @@ using System.Globalization;
 using System.Linq;
 using Xunit;
 
-/// <summary>J16-J20: offline earnings, boosts shop, diamond shop, quests, settings.</summary>
+/// <summary>Offline earnings, boosts shop, diamond shop, quests, settings.</summary>
 public class PanelTests
 {
     [Fact]

@@ -1,7 +1,7 @@
 using System.Linq;
 using Xunit;
 
-/// <summary>The grid, the track and the main screen: jobs J2 to J7 and J21 to J23.</summary>
+/// <summary>The grid, the track and the main screen.</summary>
 public class PlayTests
 {
     [Fact]

@@ -4,7 +4,7 @@ using System.IO;
 using Game.Walker;
 using Xunit;
 
-/// <summary>The rules of the game's own added classes that every job rests on.</summary>
+/// <summary>The rules of the game's own added classes that the play rests on.</summary>
 public class RulesTests
 {
     [Fact]

@@ -2,7 +2,7 @@ using System.Linq;
 using System.Text.RegularExpressions;
 using Xunit;
 
-/// <summary>The sushi shop, its free-up offer, the other shop and the exchange: jobs J8 to J11.</summary>
+/// <summary>The sushi shop, its free-up offer, the other shop and the exchange.</summary>
 public class ShopTests
 {
     /// <summary>After the tutorial: laps, boxes and creates merged up to an L5 in place 0, UnlockedPlaneLevel 5.</summary>

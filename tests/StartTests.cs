@@ -1,7 +1,7 @@
 using System.IO;
 using Xunit;
 
-/// <summary>J1: start, save and load.</summary>
+/// <summary>Start, save and load.</summary>
 public class StartTests
 {
     [Fact]
