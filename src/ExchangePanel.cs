@@ -74,8 +74,8 @@ public class ExchangePanel : MonoBehaviour
     {
         // For example, 2500 coins at a rate of 1000 gives 2. The floor of 1 keeps a valid amount
         // when nothing is affordable, and the button is then disabled.
-        double num = System.Math.Floor(UserData.CurrentCoin / StaticDatas.ExchangeRate);
-        return System.Math.Max(num, 1f);
+        double maxAmount = System.Math.Floor(UserData.CurrentCoin / StaticDatas.ExchangeRate);
+        return System.Math.Max(maxAmount, 1f);
     }
 
     private void OnChangeAmount()

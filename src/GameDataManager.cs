@@ -22,7 +22,7 @@ public static class GameDataManager
 
     public static void SaveUserDatas()
     {
-        UserData.SaveUsreData();
+        UserData.SaveUserData();
     }
 
     public static Dictionary<string, PlaneStaticData> PlaneStaticDataDic;

@@ -25,15 +25,15 @@ public class ParkingManager : MonoBehaviour
     {
         // The second Init argument is true only where Owned changes from the slot before, so it
         // marks the first unowned slot after owned ones.
-        bool firstLock = true;
+        bool lastOwned = true;
         int flyIndex = 0;
         foreach (var item in UserData.ParkingPlaceInfoDic)
         {
             ParkingPlace place = Instantiate(PlacePrefab, Vector3.zero, Quaternion.identity, transform);
             place.transform.localPosition = Vector3.zero;
             places.Add(place);
-            place.Init(item.Value, !(firstLock == item.Value.Owned), flyIndex);
-            firstLock = item.Value.Owned;
+            place.Init(item.Value, lastOwned != item.Value.Owned, flyIndex);
+            lastOwned = item.Value.Owned;
             if (item.Value.Flying)
             {
                 // flyIndex counts flying slots already passed, giving each one its position in

@@ -242,24 +242,24 @@ public class Plane : MonoBehaviour, IBeginDragHandler, IDragHandler, IEndDragHan
             {
                 if (toPlace.IsEmpty() == false)//to an occupied place
                 {
-                    Plane beDragedPlace = toPlace.PlaneInstance;
+                    Plane targetPlane = toPlace.PlaneInstance;
 
-                    if(beDragedPlace != null&&beDragedPlace.IsBoxing == false)//be dragged to a plane place
+                    if(targetPlane != null&&targetPlane.IsBoxing == false)//be dragged to a plane place
                     {
                         if (GuideManager.Instance.CurrentSpecialAction == GuideSpecialAction.MustFly)
                         {
                             this.MoveToPlace(null);
                         }
-                        else if (Info.Level == beDragedPlace.Info.Level && Info.Level < GameDataManager.PlaneStaticDataDicByLevel.Count)//Merge action
+                        else if (Info.Level == targetPlane.Info.Level && Info.Level < GameDataManager.PlaneStaticDataDicByLevel.Count)//Merge action
                         {
                             // If the target is flying, it is recalled first and its earning
                             // removed from the slot panel.
-                            if (UserData.GetPlaneFlying(beDragedPlace.ParkingPlace.Info.Id) == true && beDragedPlace.flyPlane.returning == false)
+                            if (UserData.GetPlaneFlying(targetPlane.ParkingPlace.Info.Id) == true && targetPlane.flyPlane.returning == false)
                             {
-                                beDragedPlace.flyPlane.ReturnAndBeMerged();
+                                targetPlane.flyPlane.ReturnAndBeMerged();
 
                                 //Minus the plane's earnning from the parking panel.
-                                UIManager.Instance.SlotManager.StopAPlane(beDragedPlace.GetDefaultEarningPerSecond());
+                                UIManager.Instance.SlotManager.StopAPlane(targetPlane.GetDefaultEarningPerSecond());
                             }
 
                             //Set new place for this place. 
@@ -312,12 +312,12 @@ public class Plane : MonoBehaviour, IBeginDragHandler, IDragHandler, IEndDragHan
                             {
                                 this.MoveToPlace(null);
                             }
-                            else if (UserData.GetPlaneFlying(beDragedPlace.ParkingPlace.Info.Id) == false)//the other place is NOT flying
+                            else if (UserData.GetPlaneFlying(targetPlane.ParkingPlace.Info.Id) == false)//the other place is NOT flying
                             {
                                 ParkingPlace formerPlace = this.ParkingPlace;
 
                                 //KEY: cannot exchange planes in the guide step.
-                                beDragedPlace.MoveToPlace(formerPlace);
+                                targetPlane.MoveToPlace(formerPlace);
                                 // The swap order matters: the other plane is bound to our old
                                 // place before this one claims toPlace.
                                 this.ParkingPlace = toPlace;

@@ -453,7 +453,7 @@ public static class UserData
     /// <summary>
     /// 将所有用户数据保存到本地
     /// </summary>
-    public static void SaveUsreData()
+    public static void SaveUserData()
     {
         PlayerPrefs.SetString(Texts.PPKey_CurrentCoin, CurrentCoin.ToString());
         PlayerPrefs.SetString(Texts.PPKey_CurrentBottleCap, CurrentBottleCap.ToString());
