@@ -18,8 +18,7 @@ public class Initialize : MonoBehaviour
             {
                 for (int i = 0; i < ClonePrefabs.Length; i++)
                 {
-                    GameObject gameObject = ClonePrefabs[i];
-                    Instantiate(gameObject, Vector3.zero, Quaternion.identity);
+                    Instantiate(ClonePrefabs[i], Vector3.zero, Quaternion.identity);
                 }
             }
             initializedOver = true;

@@ -96,8 +96,7 @@ public class MainPanel : MonoBehaviour
 
     public void OnClickCreatePlane()
     {
-        // Checks the cached price, which OnClickCreatePlane depends on UpdateBtnCreate having run
-        // first.
+        // Checks the cached price, so UpdateBtnCreate must have run first.
         if (UserData.CurrentCoin >= cacheLastCreatePlanePrice)
         {
             ParkingPlace place = UIManager.Instance.ParkingManager.GetEmptyPlace();

@@ -68,10 +68,8 @@ public class ParkingPlace : MonoBehaviour
         canBuy = canBuyPlace;
         InitSprite();
 
-        int planeLevel = Info.PlaneLevel;
-        int index1 = index;
         // A PlaneLevel of 0 or less creates no plane, so an empty saved slot stays empty.
-        CreatePlane(planeLevel, null, false, null, index1);
+        CreatePlane(Info.PlaneLevel, null, false, null, index);
     }
 
     private void UpdateSprite()

@@ -157,22 +157,20 @@ public class UIManager : MonoBehaviour
 
     private void Start()
     {
-        {
-            // The volume is 1 or 0 from the saved music flag, so a muted player starts silent.
-            AudioController.Instance.BGMPlay(Texts.SoundPath_BGM, UserData.MusicOn ? 1 : 0);
-            // Slots are set up before parking places, and both before the offline check, which
-            // reads SlotManager.EarningPerSec.
-            SlotManager.Init();
-            ParkingManager.Init();
-            CheckAndShowOfflineEarning();
+        // The volume is 1 or 0 from the saved music flag, so a muted player starts silent.
+        AudioController.Instance.BGMPlay(Texts.SoundPath_BGM, UserData.MusicOn ? 1 : 0);
+        // Slots are set up before parking places, and both before the offline check, which
+        // reads SlotManager.EarningPerSec.
+        SlotManager.Init();
+        ParkingManager.Init();
+        CheckAndShowOfflineEarning();
 
-            // During the tutorial, the create button is registered with the guide before the init
-            // event, so the first guide step can find it.
-            if (!UserData.IsGuideOver)
-            {
-                GuideManager.Instance.GuideObjectDic[GuideObject.MainCreateBtn] = MainPanel.BtnCreateSushiGroup.gameObject;
-                GuideManager.Instance.OnGuideEvent(GuideEvent.GameInit);
-            }
+        // During the tutorial, the create button is registered with the guide before the init
+        // event, so the first guide step can find it.
+        if (!UserData.IsGuideOver)
+        {
+            GuideManager.Instance.GuideObjectDic[GuideObject.MainCreateBtn] = MainPanel.BtnCreateSushiGroup.gameObject;
+            GuideManager.Instance.OnGuideEvent(GuideEvent.GameInit);
         }
     }
 

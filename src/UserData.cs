@@ -443,9 +443,8 @@ public static class UserData
         }
         else
         {
-            // The pre-increment already stores the new value, so the assignment writes the same
-            // count. The quest check receives the total after this creation.
-            LevelMergeTimes[level] = ++LevelMergeTimes[level];
+            // The quest check receives the total after this creation.
+            LevelMergeTimes[level]++;
         }
         QuestsManager.Instance.Check(CompleteType.GetSushiInScene, level, LevelMergeTimes[level]);
     }
